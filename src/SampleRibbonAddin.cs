@@ -51,10 +51,10 @@ namespace SupportSampleRobotStudioAddin
                 CommandBarButton button2 = new CommandBarButton("button2", "Button 2");
 
                 // Add event handlers
-                button1.UpdateCommandUI += (UpdateCommandUIEventHandler)button1_UpdateCommandUI;
-                button2.UpdateCommandUI += (UpdateCommandUIEventHandler)button2_UpdateCommandUI;
-                button1.ExecuteCommand += (ExecuteCommandEventHandler)button1_ExecuteCommand;
-                button2.ExecuteCommand += (ExecuteCommandEventHandler)button2_ExecuteCommand;
+                button1.UpdateCommandUI += button1_UpdateCommandUI;
+                button2.UpdateCommandUI += button2_UpdateCommandUI;
+                button1.ExecuteCommand += button1_ExecuteCommand;
+                button2.ExecuteCommand += button2_ExecuteCommand;
 	      
                 // Some optional properties that can be set
                 button1.Tag = "SupportSample";
