@@ -84,9 +84,6 @@ namespace ABB.Robotics.RobotStudio.Environment
         public List<CommandBarButton> Controls { get; } = new();
     }
 
-    public delegate void UpdateCommandUIEventHandler(object sender, UpdateCommandUIEventArgs e);
-    public delegate void ExecuteCommandEventHandler(object sender, ExecuteCommandEventArgs e);
-
     public class UpdateCommandUIEventArgs : EventArgs
     {
         public bool Enabled { get; set; }
@@ -110,8 +107,8 @@ namespace ABB.Robotics.RobotStudio.Environment
         public string Caption { get; }
         public object Tag { get; set; }
         public string HelpText { get; set; }
-        public event UpdateCommandUIEventHandler UpdateCommandUI;
-        public event ExecuteCommandEventHandler ExecuteCommand;
+        public event EventHandler<UpdateCommandUIEventArgs> UpdateCommandUI;
+        public event EventHandler<ExecuteCommandEventArgs> ExecuteCommand;
 
         // A click, as the host makes it: the button runs only when a handler has enabled it.
         public bool Click()
